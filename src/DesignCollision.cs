@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Any scenery carrying this script costs the player 2 seconds of the game timer on each player
+/// contact.
+/// </summary>
+public class DesignCollision : MonoBehaviour {
+
+
+
+	void OnCollisionEnter(Collision Cola)
+	{
+		if (Cola.gameObject.tag == "Player") {
+			FullGameTimer.mygametimer-= 2;
+
+
+		}
+
+	}
+}

@@ -1,0 +1,99 @@
+using UnityEngine;
+
+/// <summary>
+/// Fires bullets at the player. The distance band picks the muzzle speed, and after the first
+/// 4-second delay it fires once a second while the player stays in range.
+/// </summary>
+public class EnemyShoot : MonoBehaviour {
+public float speed;
+public GameObject Muzzle;
+	public Rigidbody bullet;
+	public GameObject  player;
+	public GameObject point;
+	public float timer;
+	public Transform target;
+	// Use this for initialization
+	void Start () {
+		timer=4;
+		speed=105;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// The bands read EnemyBehaviour's static distance4 and inrange, so all shooters share one
+		// guard's values. The bands do not overlap: (0,25], (25,40), [40,60], (60,70], (70,85].
+		if (EnemyBehaviour.inrange == true && EnemyBehaviour.distance4 > 70 && EnemyBehaviour.distance4 <= 85) 
+		{
+			speed=75;
+			timer -= Time.deltaTime;
+			if(timer <= 0)
+			{
+				Rigidbody clone;
+				clone = Instantiate(bullet, point.transform.position, transform.rotation) as Rigidbody;
+				// The velocity is along the shooter's local forward axis, so aim comes only from
+				// this object's rotation.
+				clone.velocity = transform.TransformDirection(new Vector3(0,0,speed));
+				Instantiate(Muzzle,point.transform.position,transform.rotation);
+				// After the first shot the delay drops from 4 to 1. The timer also keeps its
+				// leftover value when the player moves between bands.
+				timer=1;
+			}
+		}
+
+		if (EnemyBehaviour.distance4 > 60 && EnemyBehaviour.distance4 <= 70 && EnemyBehaviour.inrange == true) 
+		{
+			speed=55;
+			timer -= Time.deltaTime;
+			if(timer <= 0)
+			{
+				Rigidbody clone;
+				clone = Instantiate(bullet, point.transform.position, transform.rotation) as Rigidbody;
+				clone.velocity = transform.TransformDirection(new Vector3(0,0,speed));
+				Instantiate(Muzzle,point.transform.position,transform.rotation);
+				timer=1;
+			}
+		}
+
+		if (EnemyBehaviour.distance4 >= 40 && EnemyBehaviour.distance4 <= 60 && EnemyBehaviour.inrange == true) 
+		{
+			speed=48;
+			timer -= Time.deltaTime;
+			if(timer <= 0)
+			{
+				Rigidbody clone;
+				clone = Instantiate(bullet, point.transform.position, transform.rotation) as Rigidbody;
+				clone.velocity = transform.TransformDirection(new Vector3(0,0,speed));
+				Instantiate(Muzzle,point.transform.position,transform.rotation);
+				timer=1;
+			}
+		}
+		if (EnemyBehaviour.distance4 > 25 && EnemyBehaviour.distance4 < 40 && EnemyBehaviour.inrange == true) 
+		{
+			speed=25;
+			timer -= Time.deltaTime;
+			if(timer <= 0)
+			{
+				Rigidbody clone;
+				clone = Instantiate(bullet, point.transform.position, transform.rotation) as Rigidbody;
+				clone.velocity = transform.TransformDirection(new Vector3(0,0,speed));
+				Instantiate(Muzzle,point.transform.position,transform.rotation);
+				timer=1;
+			}
+		}
+
+		if (EnemyBehaviour.distance4 > 0 && EnemyBehaviour.distance4 <= 25 && EnemyBehaviour.inrange == true) 
+		{
+			speed=10;
+			timer -= Time.deltaTime;
+			if(timer <= 0)
+			{
+				Rigidbody clone;
+				clone = Instantiate(bullet, point.transform.position, transform.rotation) as Rigidbody;
+				clone.velocity = transform.TransformDirection(new Vector3(0,0,speed));
+				Instantiate(Muzzle,point.transform.position,transform.rotation);
+				timer=1;
+			}
+		}
+
+	}
+}
