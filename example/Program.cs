@@ -148,18 +148,20 @@ void LevelScene(bool catchAll)
 	Console.WriteLine($"car 30 from {p.name}: {pa.playing}");
 	for (int frame = 1; frame <= 360; frame++)
 	{
+		l.shooter.point.transform.position = shooter.transform.position; // the fire point moves with its guard
 		Drive(shooter.transform.position.x, shooter.transform.position.z - 15, 1);
 		if (frame % 60 > 0) continue;
 		var shots = SceneHost.Objects.Where(o => o.name == "Bullet(Clone)").ToList();
-		Console.WriteLine($"car 15 behind guard 7 at {shooter.transform.position}, {anim.playing}: {shots.Count} shots so far"
+		Console.WriteLine($"car 15 behind guard 7 at {shooter.transform.position}, {anim.playing}: shots fired {shots.Count}"
 			+ (shots.Count == 0 ? "" : $", the last at {shots.Last().transform.position} with velocity {shots.Last().GetComponent<Rigidbody>().velocity}"));
 	}
 	Drive(0, -500, 0);
-	while (Application.loadedLevel == 1)
+	for (var shown = ""; Application.loadedLevel == 1; SceneHost.Frame())
 	{
-		SceneHost.Frames(60);
-		if (l.timer.text.EndsWith("0") || Application.loadedLevel != 1) Status("driving on");
+		if (l.timer.text != shown && l.timer.text.EndsWith("0")) Status("driving on");
+		shown = l.timer.text;
 	}
+	Status("time is up");
 }
 
 void CarHealthScene()

@@ -8,7 +8,11 @@ using Xunit;
 
 public abstract class SceneTest
 {
-	protected SceneTest() => SceneHost.Restart();
+	protected SceneTest()
+	{
+		SceneHost.Restart();
+		EnemyCollision.check = 0;
+	}
 
 	protected static void Escape()
 	{
