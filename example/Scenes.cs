@@ -108,7 +108,7 @@ public static class Scenes
 		l.shooter = shooter.AddComponent<EnemyShoot>();
 		l.shooter.bullet = At("Bullet", 0, -1000).AddComponent<Rigidbody>();
 		l.shooter.Muzzle = At("MuzzleFlash", 0, -1000);
-		l.shooter.point = At("FirePoint", 1215, 8.66f);
+		l.shooter.point = At("FirePoint", shooter.transform.position.x, shooter.transform.position.z);
 		Passenger<g10passenger>(l);
 		Passenger<g11passenger>(l);
 		Passenger<g12passenger>(l);
@@ -132,7 +132,6 @@ public static class Scenes
 	public static CarHealth HealthLevel()
 	{
 		new GameObject("Health").AddComponent<Text>();
-		var car = Make<CarHealth>("Player", "Player");
-		return car;
+		return Make<CarHealth>("Player", "Player");
 	}
 }

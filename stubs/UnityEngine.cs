@@ -245,7 +245,6 @@ namespace UnityEngine.SceneManagement
 		/// <summary>Start for behaviours not yet started, then Update; objects made during the frame wait for the next.</summary>
 		public static void Frame()
 		{
-			Input.down.Clear();
 			Input.down.UnionWith(Input.pressed);
 			Input.pressed.Clear();
 			var behaviours = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
