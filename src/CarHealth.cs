@@ -13,6 +13,7 @@ public class CarHealth : MonoBehaviour {
 		// From 227 at 0.5 per frame, health reaches zero after 454 frames, about 7.6 seconds at 60
 		// fps.
 		health = 227;
+		Time.timeScale=1f;
 		healthGUI = GameObject.Find ("Health");
 
 	}
@@ -21,11 +22,8 @@ public class CarHealth : MonoBehaviour {
 	void Update () {
 		// The drain is per frame, not per second, so the rate depends on frame rate.
 		HealthDecrease1 ();
-		// Every frame timeScale is forced to 1 or 0, which overrides any pause set by another
-		// script while health is at least 1.
-		if (health >= 1) {
-			Time.timeScale=1f;
-		}else if(health<=0){
+		// Time runs from Start, so a pause set by another script holds until that script ends it.
+		if(health<=0){
 			Time.timeScale=0f;
 		}
 

@@ -65,10 +65,11 @@ public class LevelTests : SceneTest
 	{
 		var b = l.busted;
 		var car = new Behaviour[] { l.car.GetComponent<RCCCarControllerV2>(), l.car.GetComponent<Radar>(), b };
+		l.car.AddComponent<CarHealth>();
 		SceneHost.Frame();
 		Assert.False(b.bImage.activeSelf);
 		SceneHost.Contact(l.car, l.guards[0]);
-		SceneHost.Frame();
+		SceneHost.Frames(2);
 		Assert.Equal((true, false, false), (b.bImage.activeSelf, b.fuel.activeSelf, b.sliderrr.activeSelf));
 		Assert.All(car, c => Assert.False(c.enabled));
 		Assert.Equal(0f, Time.timeScale);
@@ -211,8 +212,9 @@ public class LevelTests : SceneTest
 	{
 		SceneHost.Clear();
 		var car = Scenes.HealthLevel();
+		Time.timeScale = 0;
 		SceneHost.Frames(2);
-		Assert.Equal(226f, car.health);
+		Assert.Equal((226f, 1f), (car.health, Time.timeScale));
 		foreach (var (level, step) in new[] { (1, 4.9f), (10, 8f), (12, 8f), (13, 0f) })
 		{
 			Application.LoadLevel(level);
@@ -220,9 +222,6 @@ public class LevelTests : SceneTest
 			car.HealthDecrease();
 			Assert.Equal(before - step, car.health, 3);
 		}
-		Time.timeScale = 0.5f;
-		SceneHost.Frame();
-		Assert.Equal(1f, Time.timeScale);
 		car.health = 0.5f;
 		SceneHost.Frame();
 		Assert.Equal(0f, Time.timeScale);
