@@ -96,6 +96,7 @@ public static class Scenes
 		for (int i = 0; i < 7; i++)
 		{
 			var guard = At("Guard" + (i + 1), 200 * i + 15, 8.66f);
+			if (i == 6) l.shooter = guard.AddComponent<EnemyShoot>(); // placed on the guard ahead of its behaviour
 			var e = guard.AddComponent<EnemyBehaviour>();
 			e.point1 = At("point1", 200 * i, 0);
 			e.point2 = At("point2", 200 * i + 30, 0);
@@ -105,7 +106,6 @@ public static class Scenes
 			l.guards.Add(guard);
 		}
 		var shooter = l.guards[6];
-		l.shooter = shooter.AddComponent<EnemyShoot>();
 		l.shooter.bullet = At("Bullet", 0, -1000).AddComponent<Rigidbody>();
 		l.shooter.Muzzle = At("MuzzleFlash", 0, -1000);
 		l.shooter.point = At("FirePoint", shooter.transform.position.x, shooter.transform.position.z);

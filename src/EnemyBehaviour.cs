@@ -8,10 +8,9 @@ public class EnemyBehaviour : MonoBehaviour {
 public GameObject point1,point2,point3;
 public float distance3;
 	/// <summary>
-	/// Static, so every guard overwrites it each frame. EnemyShoot then reads the player distance
-	/// of whichever guard updated last.
+	/// This guard's distance to the player, read by the EnemyShoot on the same guard.
 	/// </summary>
-	public static float distance4;
+	public float distance4;
 	public GameObject player;
 	public int movdst;
 	public int movpt;
@@ -19,9 +18,9 @@ public float distance3;
 	public float distance2;
 	public float firstshoot;
 	/// <summary>
-	/// Static and shared by all guards in the same way as distance4.
+	/// Whether the player is within 20 units of this guard, read in the same way as distance4.
 	/// </summary>
-	public static bool inrange ;
+	public bool inrange ;
 	public float speed;
 	public float runspeed;
 	public int movepoint;

@@ -12,17 +12,19 @@ public GameObject Muzzle;
 	public GameObject point;
 	public float timer;
 	public Transform target;
+	EnemyBehaviour guard;
 	// Use this for initialization
 	void Start () {
 		timer=4;
 		speed=105;
+		guard = GetComponent<EnemyBehaviour> ();
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		// The bands read EnemyBehaviour's static distance4 and inrange, so all shooters share one
-		// guard's values. The bands do not overlap: (0,25], (25,40), [40,60], (60,70], (70,85].
-		if (EnemyBehaviour.inrange == true && EnemyBehaviour.distance4 > 70 && EnemyBehaviour.distance4 <= 85) 
+		// The bands read distance4 and inrange of this shooter's own guard. The bands do not
+		// overlap: (0,25], (25,40), [40,60], (60,70], (70,85].
+		if (guard.inrange == true && guard.distance4 > 70 && guard.distance4 <= 85) 
 		{
 			speed=75;
 			timer -= Time.deltaTime;
@@ -40,7 +42,7 @@ public GameObject Muzzle;
 			}
 		}
 
-		if (EnemyBehaviour.distance4 > 60 && EnemyBehaviour.distance4 <= 70 && EnemyBehaviour.inrange == true) 
+		if (guard.distance4 > 60 && guard.distance4 <= 70 && guard.inrange == true) 
 		{
 			speed=55;
 			timer -= Time.deltaTime;
@@ -54,7 +56,7 @@ public GameObject Muzzle;
 			}
 		}
 
-		if (EnemyBehaviour.distance4 >= 40 && EnemyBehaviour.distance4 <= 60 && EnemyBehaviour.inrange == true) 
+		if (guard.distance4 >= 40 && guard.distance4 <= 60 && guard.inrange == true) 
 		{
 			speed=48;
 			timer -= Time.deltaTime;
@@ -67,7 +69,7 @@ public GameObject Muzzle;
 				timer=1;
 			}
 		}
-		if (EnemyBehaviour.distance4 > 25 && EnemyBehaviour.distance4 < 40 && EnemyBehaviour.inrange == true) 
+		if (guard.distance4 > 25 && guard.distance4 < 40 && guard.inrange == true) 
 		{
 			speed=25;
 			timer -= Time.deltaTime;
@@ -81,7 +83,7 @@ public GameObject Muzzle;
 			}
 		}
 
-		if (EnemyBehaviour.distance4 > 0 && EnemyBehaviour.distance4 <= 25 && EnemyBehaviour.inrange == true) 
+		if (guard.distance4 > 0 && guard.distance4 <= 25 && guard.inrange == true) 
 		{
 			speed=10;
 			timer -= Time.deltaTime;

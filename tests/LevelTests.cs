@@ -136,7 +136,7 @@ public class LevelTests : SceneTest
 		SceneHost.Frames(60);
 		Assert.Equal(5f, Vector3.Distance(start, g.transform.position), 2);
 		Assert.Equal("Move_Walk225", a.playing);
-		Assert.False(EnemyBehaviour.inrange);
+		Assert.False(e.inrange);
 		foreach (var (next, reached) in new[] { (2, e.point1), (3, e.point2), (1, e.point3), (2, e.point1) })
 		{
 			var target = e.movepoint == 1 ? e.point1 : e.movepoint == 2 ? e.point2 : e.point3;
@@ -152,10 +152,10 @@ public class LevelTests : SceneTest
 		CarAt(g, -15);
 		var before = g.transform.position;
 		SceneHost.Frame();
-		Assert.True(EnemyBehaviour.inrange);
+		Assert.True(e.inrange);
 		Assert.Equal("Move_Sprint450", a.playing);
 		Assert.Equal(7f / 60, Vector3.Distance(before, g.transform.position), 3);
-		Assert.Equal(Vector3.Distance(g.transform.position, l.car.transform.position), EnemyBehaviour.distance4, 0.2);
+		Assert.Equal(Vector3.Distance(g.transform.position, l.car.transform.position), e.distance4, 0.2);
 		Assert.Equal(1, e.movpt);
 	}
 
@@ -172,7 +172,7 @@ public class LevelTests : SceneTest
 				SceneHost.Frame();
 			}
 		}
-		Chase(239);
+		Chase(240); // the shooter comes first on its guard, so it reads the guard's last frame
 		Assert.Equal(0, Shots());
 		Chase(2);
 		Assert.Equal(1, Shots());
@@ -194,15 +194,17 @@ public class LevelTests : SceneTest
 	{
 		SceneHost.Clear();
 		var shooter = Scenes.Make<EnemyShoot>("Shooter");
-		EnemyBehaviour.inrange = true;
+		var guard = shooter.gameObject.AddComponent<EnemyBehaviour>();
+		guard.enabled = false;
+		guard.inrange = true;
 		foreach (var (distance, speed) in new[] { (25f, 10f), (25.5f, 25f), (40f, 48f), (60f, 48f), (70f, 55f), (85f, 75f), (86f, 75f) })
 		{
-			EnemyBehaviour.distance4 = distance;
+			guard.distance4 = distance;
 			SceneHost.Frame();
 			Assert.Equal(speed, shooter.speed);
 		}
-		EnemyBehaviour.distance4 = 10;
-		EnemyBehaviour.inrange = false;
+		guard.distance4 = 10;
+		guard.inrange = false;
 		SceneHost.Frame();
 		Assert.Equal(75f, shooter.speed);
 	}
