@@ -29,6 +29,7 @@ public class EnemyCount : MonoBehaviour {
 			ecount = 7;
 			FullGameTimer.mygametimer=200;
 			UIFuel.amount=1f;
+			Time.timeScale=1f;
 			Application.LoadLevel(2);
 		
 		}

@@ -44,7 +44,7 @@ public class LevelTests : SceneTest
 		SceneHost.Contact(l.car, l.guards[0]);
 		SceneHost.Frame();
 		Assert.Equal(2, Application.loadedLevel);
-		Assert.Equal((7, 200, 1f), (EnemyCount.ecount, FullGameTimer.mygametimer, UIFuel.amount));
+		Assert.Equal((7, 200, 1f, 1f), (EnemyCount.ecount, FullGameTimer.mygametimer, UIFuel.amount, Time.timeScale));
 	}
 
 	[Fact]
