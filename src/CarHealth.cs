@@ -69,7 +69,6 @@ public class CarHealth : MonoBehaviour {
 		}
 		public void HealthDecrease1(){
 		health = health- 0.5f;
-		health = health;
 
 		}
 	}
