@@ -31,7 +31,7 @@ public GameObject Muzzle;
 			if(timer <= 0)
 			{
 				Rigidbody clone;
-				clone = Instantiate(bullet, point.transform.position, transform.rotation) as Rigidbody;
+				clone = Instantiate(bullet, point.transform.position, transform.rotation);
 				// The velocity is along the shooter's local forward axis, so aim comes only from
 				// this object's rotation.
 				clone.velocity = transform.TransformDirection(new Vector3(0,0,speed));
@@ -49,7 +49,7 @@ public GameObject Muzzle;
 			if(timer <= 0)
 			{
 				Rigidbody clone;
-				clone = Instantiate(bullet, point.transform.position, transform.rotation) as Rigidbody;
+				clone = Instantiate(bullet, point.transform.position, transform.rotation);
 				clone.velocity = transform.TransformDirection(new Vector3(0,0,speed));
 				Instantiate(Muzzle,point.transform.position,transform.rotation);
 				timer=1;
@@ -63,7 +63,7 @@ public GameObject Muzzle;
 			if(timer <= 0)
 			{
 				Rigidbody clone;
-				clone = Instantiate(bullet, point.transform.position, transform.rotation) as Rigidbody;
+				clone = Instantiate(bullet, point.transform.position, transform.rotation);
 				clone.velocity = transform.TransformDirection(new Vector3(0,0,speed));
 				Instantiate(Muzzle,point.transform.position,transform.rotation);
 				timer=1;
@@ -76,7 +76,7 @@ public GameObject Muzzle;
 			if(timer <= 0)
 			{
 				Rigidbody clone;
-				clone = Instantiate(bullet, point.transform.position, transform.rotation) as Rigidbody;
+				clone = Instantiate(bullet, point.transform.position, transform.rotation);
 				clone.velocity = transform.TransformDirection(new Vector3(0,0,speed));
 				Instantiate(Muzzle,point.transform.position,transform.rotation);
 				timer=1;
@@ -90,7 +90,7 @@ public GameObject Muzzle;
 			if(timer <= 0)
 			{
 				Rigidbody clone;
-				clone = Instantiate(bullet, point.transform.position, transform.rotation) as Rigidbody;
+				clone = Instantiate(bullet, point.transform.position, transform.rotation);
 				clone.velocity = transform.TransformDirection(new Vector3(0,0,speed));
 				Instantiate(Muzzle,point.transform.position,transform.rotation);
 				timer=1;
