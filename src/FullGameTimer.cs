@@ -20,7 +20,7 @@ public class FullGameTimer : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Uses scaled time, so the countdown stops while timeScale is 0.
-		timerinstance = timerinstance - 1f* Time.deltaTime;
+		timerinstance = timerinstance - Time.deltaTime;
 		if (timerinstance <= 0)
 		{
 			check=1;
