@@ -8,9 +8,9 @@ public class DesignCollision : MonoBehaviour {
 
 
 
-	void OnCollisionEnter(Collision Cola)
+	void OnCollisionEnter(Collision col)
 	{
-		if (Cola.gameObject.tag == "Player") {
+		if (col.gameObject.tag == "Player") {
 			FullGameTimer.mygametimer-= 2;
 
 
